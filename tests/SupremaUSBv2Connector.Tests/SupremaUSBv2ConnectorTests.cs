@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using DeviceConnections;
 using Xunit;
@@ -75,7 +74,7 @@ namespace SupremaUSBv2Connector.Tests
         }
 
         [Fact]
-        public void CancelOperation_EndsAWaitingCapture()
+        public async Task CancelOperation_EndsAWaitingCapture()
         {
             SupremaUSBv2Connector connector = Create(_folder);
             Assert.False(connector.CancelOperation());
@@ -84,9 +83,9 @@ namespace SupremaUSBv2Connector.Tests
             Assert.True(connector.ConnectCOM());
             Stopwatch watch = Stopwatch.StartNew();
             Task<bool> enroll = Task.Factory.StartNew(() => connector.StartEnroll(1, 0), TaskCreationOptions.LongRunning);
-            Thread.Sleep(500);
+            await Task.Delay(500);
             Assert.True(connector.CancelOperation());
-            Assert.False(enroll.Result);
+            Assert.False(await enroll);
             Assert.True(watch.ElapsedMilliseconds < 3000);
         }
 
