@@ -1,5 +1,6 @@
 // Stand-in for the Suprema USB fingerprint scanner and its SDK (no registry serves it; it drives a device).
 // A finger placed on the scanner is a file appearing in its folder; the template is derived from that file's bytes.
+// A failed capture leaves the last captured image in place, as the scanner's image buffer does.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -27,7 +28,6 @@ namespace Suprema
 
         public UFS_STATUS CaptureSingleImage()
         {
-            _image = null;
             _abort = false;
             Stopwatch watch = Stopwatch.StartNew();
             while (true)
