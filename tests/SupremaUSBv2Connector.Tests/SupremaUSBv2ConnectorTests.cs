@@ -80,6 +80,8 @@ namespace SupremaUSBv2Connector.Tests
             Assert.False(connector.CancelOperation());
             Assert.Single(_errors);
 
+            // One finger placement: the cancel ends the second capture, whose stale image is not enrolled.
+            File.WriteAllBytes(Path.Combine(_folder, "1.bin"), new byte[] { 1, 2, 3 });
             Assert.True(connector.ConnectCOM());
             Stopwatch watch = Stopwatch.StartNew();
             Task<bool> enroll = Task.Factory.StartNew(() => connector.StartEnroll(1, 0), TaskCreationOptions.LongRunning);

@@ -120,7 +120,8 @@ namespace SupremaUSBv2Connector
                 {
                     strInfo = "";
                     m_Status = m_Scanner.CaptureSingleImage();
-                    m_Status = m_Scanner.Extract(template, out quality, out area);
+                    if (m_Status == UFS_STATUS.UFS_OK)
+                        m_Status = m_Scanner.Extract(template, out quality, out area);
                     if (m_Status == UFS_STATUS.UFS_OK)
                     {
                         System.Buffer.BlockCopy(template, 0, _templateFinal, i * TEMPLATE_SIZE, TEMPLATE_SIZE);
