@@ -48,7 +48,7 @@ namespace SupremaUSBv2Connector.Tests
             Assert.True(Create(_folder).ConnectCOM());
 
             Assert.False(Create(Path.Combine(_folder, "missing")).ConnectCOM());
-            Assert.Single(_errors);
+            Assert.Equal(new[] { "Operation not supported by this device" }, _errors);
         }
 
         [Fact]

@@ -56,10 +56,10 @@ namespace SupremaUSBv2Connector
             catch (Exception ex)
             {
                 LogMessage("ConnectCom: " + ex.Message, ex);
-                _lastError = LastError.LE_NO_ERROR;
+                _lastError = LastError.LE_NOT_SUPPORT;
                 _lastErrorString = GetStringFromLastError();
                 ErrorConnectingDevice(this, new DeviceConnErrorEventArgs(_idDevice, _name, _ip, DateTime.Now, _lastErrorString));
-                _connected = true;
+                _connected = false;
                 return false;
             }
         }
