@@ -12,7 +12,7 @@ namespace SupremaUSBv2Connector
     {
         const int TEMPLATE_SIZE = 384;
         const int NUMBER_OF_SCANS = 2;
-        byte[] _templateFinal = new byte[2 * SupremaUSBv2Connector.TEMPLATE_SIZE];
+        byte[] _templateFinal = new byte[NUMBER_OF_SCANS * TEMPLATE_SIZE];
         private UFScannerManager m_ScannerManager;
         UFScanner m_Scanner;
         UFS_STATUS m_Status;
@@ -115,7 +115,7 @@ namespace SupremaUSBv2Connector
                 int area = 0;
                 string strInfo = string.Empty;
                 byte[] template = new byte[TEMPLATE_SIZE];
-                _templateFinal = new byte[2 * TEMPLATE_SIZE];
+                _templateFinal = new byte[NUMBER_OF_SCANS * TEMPLATE_SIZE];
                 for (int i = 0; i < NUMBER_OF_SCANS; i++)
                 {
                     strInfo = "";
