@@ -113,12 +113,10 @@ namespace SupremaUSBv2Connector
                 m_Scanner.Timeout = 5000;
                 int quality = 0;
                 int area = 0;
-                string strInfo = string.Empty;
                 byte[] template = new byte[TEMPLATE_SIZE];
                 _templateFinal = new byte[NUMBER_OF_SCANS * TEMPLATE_SIZE];
                 for (int i = 0; i < NUMBER_OF_SCANS; i++)
                 {
-                    strInfo = "";
                     m_Status = m_Scanner.CaptureSingleImage();
                     if (m_Status == UFS_STATUS.UFS_OK)
                         m_Status = m_Scanner.Extract(template, out quality, out area);
